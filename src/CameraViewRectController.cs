@@ -15,10 +15,8 @@ public class CameraViewRectController : MonoBehaviour
         
         //　カメラのサイズを調整する
         Camera c = Camera.main;
-        float a = c.orthographicSize;
-        float p = 1f / t;
         // Scales by target/real aspect, e.g. a 9:19.5 screen gives t≈0.82, so size grows ×1.22 to
         // keep 9:16 width visible.
-        c.orthographicSize = a * p;
+        c.orthographicSize *= 1f / t;
     }
 }
